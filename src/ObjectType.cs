@@ -1,0 +1,7 @@
+/// <summary>
+/// Objects FactoryController creates.
+/// </summary>
+public enum ObjectType
+{
+	UI_BONUS_HINT
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Steps of the gunner HUD's task hint slide.
+/// </summary>
+public enum TaskHintState
+{
+	HIDED, SHOWING, STAY, HIDING
+}

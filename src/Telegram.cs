@@ -1,0 +1,6 @@
+/// <summary>
+/// A message handed to a state's onMessage.
+/// </summary>
+public class Telegram
+{
+}

@@ -283,7 +283,8 @@ public class H_GameStateController : MonoInstance<H_GameStateController>
         stateMachine.changeState(H_GameStatePlaying.getInstance());
         MonoInstance<UISwitcher>.instance.changeUI(H_UIPlaying.instance);
 
-        // The car stays disabled after the switch to playing; it is enabled again somewhere else.
+        // The car stays disabled after the switch to playing; H_GameStatePlaying.update enables it
+        // again once the switch back to the HUD has ended.
         MonoInstance<H_Car>.instance.enabled = false;
 
         MonoInstance<H_ZombieCreator>.instance.leftCreatedCount = 0;

@@ -17,8 +17,8 @@ namespace UnityEngine
         class Timer { public MonoBehaviour target; public string method; public float time; }
         static List<Timer> timers = new List<Timer>();
 
-        /// <summary>The host's scene builder: creates the named scene's objects, false if it has none.</summary>
-        public static Func<string, bool> sceneBuilder;
+        /// <summary>The host's scenes: the builder of the named scene's objects, null if it has none.</summary>
+        public static Func<string, Action> sceneBuilder;
 
         /// <summary>The host's answer to Application.Quit.</summary>
         public static Action onQuit;
@@ -34,21 +34,23 @@ namespace UnityEngine
 
         /// <summary>
         /// Destroys the current scene and builds the named one: every object and inspector value is
-        /// set first, then every Awake runs.
+        /// set first, then every Awake runs. A scene the host does not have leaves the current one.
         /// </summary>
         public static bool loadScene(string sceneName)
         {
+            Action build = sceneBuilder(sceneName);
+            if (build == null) return false;
             foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) Object.Destroy(go);
             objects.Clear();
             timers.Clear();
             Time.timeScale = 1;
             pendingWake = new List<Component>();
-            bool found = sceneBuilder(sceneName);
+            build();
             List<Component> toWake = pendingWake;
             pendingWake = null;
-            foreach (Component c in toWake) wake(c);
             loadedScene = sceneName;
-            return found;
+            foreach (Component c in toWake) wake(c);
+            return true;
         }
 
         internal static void requestScene(string sceneName) { pendingScene = sceneName; }
@@ -79,21 +81,24 @@ namespace UnityEngine
         }
 
         /// <summary>Finds a method by name on the most derived type first, private ones included.</summary>
-        internal static bool call(MonoBehaviour b, string methodName, params object[] args)
+        internal static void call(MonoBehaviour b, string methodName, params object[] args)
         {
-            Type[] types = args.Select(a => a.GetType()).ToArray();
-            for (Type t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            string key = b.GetType().FullName + "." + methodName + args.Length;
+            if (!methods.TryGetValue(key, out MethodInfo m))
             {
-                MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, types, null);
-                if (m != null)
+                Type[] types = args.Select(a => a.GetType()).ToArray();
+                for (Type t = b.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
-                    try { m.Invoke(b, args); }
-                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-                    return true;
+                    m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, types, null);
                 }
+                methods[key] = m;
             }
-            return false;
+            if (m == null) return;
+            try { m.Invoke(b, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
+
+        static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
         internal static void invoke(MonoBehaviour b, string methodName, float delay)
         {

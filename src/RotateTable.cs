@@ -1,0 +1,6 @@
+/// <summary>
+/// The lottery wheel of the lottery screen.
+/// </summary>
+public class RotateTable : UnityEngine.MonoBehaviour
+{
+}

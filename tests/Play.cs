@@ -34,6 +34,14 @@ public static class Play
         Assert.True(Engine.loadScene(scene));
     }
 
+    /// <summary>A scene of the test's own objects, for screens whose scene is not in the project.</summary>
+    public static void custom(Action build)
+    {
+        start("menu");
+        Engine.sceneBuilder = name => build;
+        Engine.loadScene("custom");
+    }
+
     /// <summary>The menu scene, waited until the main menu has run its start-up steps.</summary>
     public static void menu(Action before = null)
     {

@@ -11,6 +11,7 @@ public static class Program
     public const float FRAME_TIME = 1f / 30;
 
     static bool running = true;
+    static int shownCalls;
 
     public static int Main(string[] args)
     {
@@ -98,7 +99,10 @@ public static class Program
         return t.parent == null ? t.name : path(t.parent) + "/" + t.name;
     }
 
-    /// <summary>The current screen, every visible text and button, and the audio playing.</summary>
+    /// <summary>
+    /// The current screen, every visible text and button, the audio and animations playing, and the
+    /// calls to the phone's native side since the last show.
+    /// </summary>
     public static string show()
     {
         var o = new StringWriter();
@@ -118,6 +122,10 @@ public static class Program
         var audio = roots.SelectMany(g => g.GetComponentsInChildren<AudioSource>(false)).Where(a => a.isPlaying && !a.mute)
             .Select(a => a.clipName + " " + Mathf.RoundToInt(a.volume * 100) + "%");
         o.WriteLine("  audio: " + string.Join(", ", audio));
+        var playing = roots.SelectMany(g => g.GetComponentsInChildren<Animation>(false)).Where(a => a.isPlaying && a.gameObject.activeInHierarchy);
+        o.WriteLine("  animating: " + string.Join(" ", playing.Select(a => a.name)));
+        o.WriteLine("  phone calls: " + string.Join(", ", NativePhone.calls.Skip(shownCalls)));
+        shownCalls = NativePhone.calls.Count;
         return o.ToString();
     }
 }

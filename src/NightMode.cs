@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Day and night of the highway: a night factor (0 day, 1 night) tints the listed materials from
-/// dayColor to nightColor; a lerp moves it to the new state over lerpTime seconds.
+/// Day and night of the highway: a night factor (0 day, 1 night) that a lerp moves to the new
+/// state over lerpTime seconds.
 /// </summary>
 public class NightMode : MonoInstance<NightMode>
 {
@@ -12,15 +12,10 @@ public class NightMode : MonoInstance<NightMode>
 	public float nightFactor;
 	public float lerpTime = 2;
 
-	public Material[] materials = new Material[0];
-	public Color dayColor = Color.white;
-	public Color nightColor = new Color(0.25f, 0.25f, 0.4f);
-
 	public void setNightState(State _state)
 	{
 		state = _state;
 		nightFactor = state == State.NIGHT ? 1 : 0;
-		apply();
 	}
 
 	public void startLerpDay2Night()
@@ -35,20 +30,7 @@ public class NightMode : MonoInstance<NightMode>
 
 	void Update()
 	{
-		float target = state == State.NIGHT ? 1 : 0;
-		if (nightFactor != target)
-		{
-			float step = Time.deltaTime / lerpTime;
-			nightFactor = target > nightFactor ? Mathf.Min(target, nightFactor + step) : Mathf.Max(target, nightFactor - step);
-			apply();
-		}
-	}
-
-	void apply()
-	{
-		foreach (Material material in materials)
-		{
-			material.color = Color.Lerp(dayColor, nightColor, nightFactor);
-		}
+		float step = Time.deltaTime / lerpTime;
+		nightFactor = state == State.NIGHT ? Mathf.Min(1, nightFactor + step) : Mathf.Max(0, nightFactor - step);
 	}
 }

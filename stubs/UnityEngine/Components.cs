@@ -170,7 +170,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
     }
 
     public class Renderer : Component

@@ -118,7 +118,6 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += deltaTime;
             List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in behaviours)
             {

@@ -125,8 +125,6 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return owner.GetComponentsInChildren<T>(includeInactive); }
 
-        public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
-
         /// <summary>Lets a copy made by Instantiate take its own copy of state it must not share.</summary>
         internal virtual void onCloned() { }
     }

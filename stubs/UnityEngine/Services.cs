@@ -14,7 +14,6 @@ namespace UnityEngine
         public static float deltaTime;
         public static float timeScale = 1;
         public static float time;
-        public static float realtimeSinceStartup;
     }
 
     public static class Input
@@ -57,7 +56,6 @@ namespace UnityEngine
         /// <summary>The scene loads at the end of the current frame.</summary>
         public static void LoadLevel(string sceneName) { Engine.requestScene(sceneName); }
 
-        public static string loadedLevelName { get { return Engine.loadedScene; } }
     }
 
     /// <summary>Saved settings, kept in the file the host names so they outlive a run.</summary>
@@ -100,18 +98,12 @@ namespace UnityEngine
             return data.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0)
-        {
-            return data.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             return data.TryGetValue(key, out string v) ? v : defaultValue;
         }
 
         public static void SetInt(string key, int value) { data[key] = value.ToString(CultureInfo.InvariantCulture); }
-        public static void SetFloat(string key, float value) { data[key] = value.ToString("R", CultureInfo.InvariantCulture); }
         public static void SetString(string key, string value) { data[key] = value.Replace('\n', ' '); }
 
         public static void DeleteKey(string key) { data.Remove(key); }

@@ -31,6 +31,9 @@ public class HelperJobsTests
         Assert.Equal("WAVES:2/5", Play.text("txtWaves"));
         hud.updateKilled(3);
         Assert.True(hud.uiGetter.txtKilled.animation.isPlaying);
+        hud.flashScreenBlood();
+        Assert.True(hud.uiGetter.imgSceenBlood.animation.isPlaying);
+        hud.uiGetter.imgSceenBlood.animation.Stop();
         GameStateController.instance.hasOver = true;
         hud.flashScreenBlood();
         Assert.False(hud.uiGetter.imgSceenBlood.animation.isPlaying);

@@ -48,6 +48,7 @@ public static class Scenes
         prefab("UIPrepare", typeof(UIPrepareGetter), counts("txtTaskNames", 2, "txtTaskConditions", 2),
             under("ojTasks: txtTaskNames txtTaskConditions", "ojNightVision: btNightVision"));
         prefab("H_UIPlaying", typeof(H_UIPlayingGetter));
+        prefab("UIPlaying", typeof(UIPlayingGetter));
         prefab("UIPause", typeof(UIPauseGetter));
         prefab("UIGameComplete", typeof(UIGameCompleteGetter), counts("imgStars", 3, "imgStarWaves", 3, "ojStarContainers", 3,
             "taskAnims", 2, "txtTaskNames", 2, "imgTaskStars", 2, "resultAnims", 6, "imgResultIcons", 6, "txtResultNums", 6),

@@ -8,7 +8,6 @@ public class HelperJobsTests
     [Fact]
     public void gunnerHudShowsBarsCountsKillsWavesAndSlidesItsTaskHint()
     {
-        Resources.addPrefab("UIPlaying", () => Placeholders.build("UIPlaying", typeof(UIPlayingGetter)));
         Play.custom(() =>
         {
             new GameObject("UISwitcher").AddComponent<UISwitcher>();

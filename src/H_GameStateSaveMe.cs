@@ -77,8 +77,6 @@ public class H_GameStateSaveMe : State<H_GameStateController>
 			failed.isNewRecord = isNewRecord;
 			failed.refreshRocordDistance(distance, GameData.endless_H_max_distance);
 		}
-		// UIGameFailed skips its result animation once it has been hidden; each run shows it anew.
-		failed.hasShowAnim = false;
 		MonoInstance<UISwitcher>.instance.changeUI(failed);
 	}
 }

@@ -28,7 +28,10 @@ public class H_UIPlaying : UIBase
 
 	public void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	public new void Start()

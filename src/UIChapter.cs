@@ -24,7 +24,10 @@ public class UIChapter : UIBase
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

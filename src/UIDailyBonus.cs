@@ -35,7 +35,10 @@ public class UIDailyBonus : UIBase
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

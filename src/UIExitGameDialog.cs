@@ -27,7 +27,10 @@ public class UIExitGameDialog : UIDialogBase
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

@@ -54,7 +54,10 @@ public class UIGameComplete : UIBase
 
 	public void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	public new void Start()

@@ -49,7 +49,9 @@ public class UIGameFailed : UIBase {
     }
 
     public void OnDestroy() {
-        UIGameFailed.instance = null;
+        if (UIGameFailed.instance == this) {
+            UIGameFailed.instance = null;
+        }
     }
 
 
@@ -99,8 +101,8 @@ public class UIGameFailed : UIBase {
     }
 
     /// <summary>
-    /// Schedules the staggered entry clips only for the first showing; hide() sets hasShowAnim, so
-    /// later showings skip both the clips and the count-up.
+    /// Schedules the staggered entry clips and the count-up unless hasShowAnim is set; hide() clears
+    /// it, so every showing plays them.
     /// </summary>
     protected override void onShowOver() {
         base.onShowOver();
@@ -158,7 +160,7 @@ public class UIGameFailed : UIBase {
     public override void hide() {
         base.hide();
         Platform.hideFeatureView();
-        hasShowAnim = true;
+        hasShowAnim = false;
     }
 
     protected override void onInternalUIInit() {

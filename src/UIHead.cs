@@ -24,15 +24,21 @@ public class UIHead : UIBase
 		else
 		{
 			instance = this;
-			// Only the accepted instance updates the ad buttons, so uiGetter must already exist at
-			// Awake.
-			this.ResetUnityAdsBtn(GameController.isUnityAdsFetchCompleted);
+			// Only the accepted instance updates the ad buttons; a header built later from its
+			// prefab gets them in showImp.
+			if (this.uiGetter != null)
+			{
+				this.ResetUnityAdsBtn(GameController.isUnityAdsFetchCompleted);
+			}
 		}
 	}
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

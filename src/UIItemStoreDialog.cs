@@ -23,7 +23,10 @@ public class UIItemStoreDialog : UIDialogBase
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

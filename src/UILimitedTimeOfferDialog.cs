@@ -28,7 +28,10 @@ public class UILimitedTimeOfferDialog : UIDialogBase
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override void internalCreateUI()

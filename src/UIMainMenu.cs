@@ -30,7 +30,10 @@ public class UIMainMenu : UIBase
 	protected void OnDestroy()
 	{
 		// Cleared on destroy so callers never hold a destroyed menu.
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	protected override MonoBehaviour  internalGetUIGetter()

@@ -22,10 +22,12 @@ public class UIPause : UIBase {
 	}
 	
 	/// <summary>
-	/// Clears the static reference even when this object is not the registered instance.
+	/// Clears the static reference only when this object is the registered instance.
 	/// </summary>
 	public void OnDestroy () {
-		UIPause.instance = null;
+		if(UIPause.instance==this){
+			UIPause.instance = null;
+		}
 	}
 	
 	// Use this for initialization

@@ -65,7 +65,9 @@ public class UIPlaying: UIBase {
 	}
 	
 	public void OnDestroy () {
-		UIPlaying.instance = null;
+		if(UIPlaying.instance==this){
+			UIPlaying.instance = null;
+		}
 	}
 	
 	// Use this for initialization
@@ -355,15 +357,15 @@ public class UIPlaying: UIBase {
 	/// Restarts the slide from the hidden position even if a hint is already showing.
 	/// </summary>
 	public void showTaskHint(string taskName){
-		this.taskState = TaskHintState.SHOWING;
-		this.timeFlag = 0f;
 		if(this.uiGetter!=null){
+			this.taskState = TaskHintState.SHOWING;
+			this.timeFlag = 0f;
 			this.uiGetter.transTaskHint.gameObject.SetActiveRecursively(true);
 			this.uiGetter.transTaskHint.localPosition = new Vector3(TASK_HIDE_POS, 0f,0f);
 			this.uiGetter.txtTaskHint.text = taskName;
 			
 			// Longer names stop further right. Example: 14 chars gives Lerp(-0.51, 0, 0.5) =
-			// -0.255. If uiGetter is null, the previous target is kept.
+			// -0.255. If uiGetter is null, no hint is started.
 			this.targetTaskShowPos = Mathf.Lerp(MIN_TASK_SHOW_POS, MAX_TASK_SHOW_POS, (float)taskName.Length/MAX_TASK_NAME_CHAR_COUNT);
 		}
 	}

@@ -35,8 +35,11 @@ public class UIPrepare : UIBase
 
 	public void OnDestroy()
 	{
-		// Clears the static reference even if this object was the rejected duplicate.
-		instance = null;
+		// A rejected duplicate leaves the static reference to the first.
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 
 	public void Start()

@@ -32,7 +32,10 @@ public class UISetting : UIBase
 	
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 	
 	protected override void  onInternalUIInit()

@@ -139,6 +139,10 @@ public class HighwayJobsTests
         Assert.Equal("Best: 31M", Play.text("txtRecordBest"));
         Assert.Equal("Distance:31M", Play.text("txtRecordCurrent"));
         Assert.Equal(31, PlayerPrefs.GetInt("endless_H_max_distance"));
+        Play.run("click btRestart", "wait 0.5");
+        game.onGameOver(false);
+        Play.run("wait 2.1", "click btCancel", "wait 5");
+        Assert.Equal("Distance:" + H_UIPlaying.distance2Str((int)H_Taximeter.instance.distance), Play.text("txtRecordCurrent"));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class UIChapterList : MonoInstance<UIChapterList>
 				this.isMoving = false;
 			}
 			// Y and Z are forced to 0 while moving.
-			this.transformRoot.position = new UnityEngine.Vector3(UnityEngine.Mathf.Lerp(this.startPos, this.endPos, this.curve.Evaluate(this.timeFlag / this.moveTime)), (float)0, (float)0);
+			this.transformRoot.position = new UnityEngine.Vector3(UnityEngine.Mathf.Lerp(this.startPos, this.endPos, this.curve.Evaluate(this.timeFlag / this.moveTime)), 0f, 0f);
 		}
 	}
 
@@ -64,7 +64,7 @@ public class UIChapterList : MonoInstance<UIChapterList>
             this.startPos = this.transformRoot.position.x;
             this.endPos = this.startPos + 1f;
 			this.isMoving = true;
-			this.timeFlag = (float)0;
+			this.timeFlag = 0f;
 			return true;
 		}
 	}
@@ -75,7 +75,7 @@ public class UIChapterList : MonoInstance<UIChapterList>
 		{
 			return false;
 		}
-		else if (this.transformRoot.position.x < (float)(-(this.chapterCount - 1)) + 0.001f)
+		else if (this.transformRoot.position.x < -(this.chapterCount - 1) + 0.001f)
 		{
 			return false;
 		}
@@ -84,7 +84,7 @@ public class UIChapterList : MonoInstance<UIChapterList>
 			this.startPos = this.transformRoot.position.x;
 			this.endPos = this.startPos - 1f;
 			this.isMoving = true;
-			this.timeFlag = (float)0;
+			this.timeFlag = 0f;
 			return true;
 		}
 	}
@@ -94,6 +94,6 @@ public class UIChapterList : MonoInstance<UIChapterList>
 	/// </summary>
 	public void showChapter(int index)
 	{
-		this.transformRoot.position = new UnityEngine.Vector3((float)-index, (float)0, (float)0);
+		this.transformRoot.position = new UnityEngine.Vector3(-index, 0f, 0f);
 	}
 }

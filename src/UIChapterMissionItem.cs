@@ -33,7 +33,7 @@ public class UIChapterMissionItem : MonoBehaviour
 	/// </summary>
 	public void setStars(int starCount)
 	{
-		for (int i = 0; i < (int)this.imgStars.Length; i++)
+		for (int i = 0; i < this.imgStars.Length; i++)
 		{
 			if (i >= starCount)
 			{
@@ -58,7 +58,7 @@ public class UIChapterMissionItem : MonoBehaviour
 		if (state == 0)
 		{
 			this.btMission.changeMainTexture(this.texLocked);
-			for (int i = 0; i < (int)this.imgStars.Length; i++)
+			for (int i = 0; i < this.imgStars.Length; i++)
 			{
 				this.imgStars[i].enabled = false;
 			}

@@ -55,7 +55,7 @@ public class UIExitGameDialog : UIDialogBase
 	private void setLocalPosZero(UnityEngine.Transform trans)
 	{
 		// Keeps z so the draw order of GUI elements is preserved after reparenting.
-		trans.localPosition = new UnityEngine.Vector3((float)0, (float)0, trans.localPosition.z);
+		trans.localPosition = new UnityEngine.Vector3(0f, 0f, trans.localPosition.z);
 	}
 
 	public override void show()

@@ -99,7 +99,7 @@ public class UIPrepare : UIBase
 		{
 			// The loop runs over the getter's label count, so names and conditions must each hold
 			// at least that many entries.
-			for (int i = 0; i < (int)this.uiGetter.txtTaskNames.Length; i++)
+			for (int i = 0; i < this.uiGetter.txtTaskNames.Length; i++)
 			{
 				this.uiGetter.txtTaskNames[i].text = names[i];
 				this.uiGetter.txtTaskConditions[i].text = conditions[i];

@@ -102,12 +102,12 @@ public class UIDailyBonus : UIBase
 			{
 				this.setBonusDayPos(this.uiGetter.posList[i], this.uiGetter.bonusContainerList[i - 1]);
 				this.uiGetter.imgDayList[i - 1].texture = this.uiGetter.unclaimedDayTexture;
-				this.uiGetter.txtDaylList[i - 1].text = string.Concat("Day", i + 1);
+				this.uiGetter.txtDaylList[i - 1].text = "Day" + (i + 1);
 			}
 			else
 			{
 				this.setBonusDayPos(this.uiGetter.posList[i], this.uiGetter.currentBonusContainer);
-				this.uiGetter.txtCurrentDay.text = string.Concat("Day", this.dailyBonusDay);
+				this.uiGetter.txtCurrentDay.text = "Day" + this.dailyBonusDay;
 			}
 		}
 		UIHead.instance.hideImp();

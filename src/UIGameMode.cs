@@ -56,9 +56,7 @@ public class UIGameMode : UIBase
 	{
 		base.show();
 		Platform.showFeatureView();
-		UIGameModeGetter getter = this.uiGetter;
-		int maxWaves = GameData.endless_G_max_waves;
-		getter.txtRecordGunner.text = "Best: " + maxWaves + " waves";
+		this.uiGetter.txtRecordGunner.text = "Best: " + GameData.endless_G_max_waves + " waves";
 		// Distance formatting reuses the in-game HUD formatter so the text matches the playing
 		// screen.
 		this.uiGetter.txtRecordHighway.text = "Best: " + H_UIPlaying.distance2Str(GameData.endless_H_max_distance);

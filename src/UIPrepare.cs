@@ -52,10 +52,8 @@ public class UIPrepare : UIBase
 		base.show();
 		this.enableTasksView(this.isTaskEnable);
 		this.refreshTasks(this.taskNames, this.taskConditions);
-		UIPrepareGetter getter = this.uiGetter;
 		// Career level is zero-based, so level 0 is shown as "Mission 1".
-		int careerLevel = GameController.getCareerLevel() + 1;
-		getter.txtTitle.text = string.Concat(new object[] { "Mission ", careerLevel });
+		this.uiGetter.txtTitle.text = "Mission " + (GameController.getCareerLevel() + 1);
 		this.enableNightVision(this.isShowNightVision);
 	}
 

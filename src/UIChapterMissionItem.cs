@@ -64,7 +64,7 @@ public class UIChapterMissionItem : MonoBehaviour
 			}
 			this.txtNum.enabled = false;
 		}
-		else if (state != 1)
+		else if (state != GameController.MISSION_TYPE_GUNNER)
 		{
 			this.btMission.changeMainTexture(this.texHighway);
 			this.txtNum.enabled = true;

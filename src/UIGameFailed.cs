@@ -147,7 +147,7 @@ public class UIGameFailed : UIBase {
                 animNameQueue.Add(uiGetter.imgNewRecord.animation.clip.name);
                 // The new-record badge appears 2 s after the count-up starts, at the moment it
                 // finishes.
-                timeDelayList.Add(updateNumDelayTime + 2);
+                timeDelayList.Add(updateNumDelayTime + NUM_UPDATE_TIME);
             }
 
             animationHelper.playAnimQueue(animQueue, animNameQueue, timeDelayList);

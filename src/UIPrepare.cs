@@ -105,8 +105,6 @@ public class UIPrepare : UIBase
 		}
 	}
 
-	#region doIt
-
 	/// <summary>
 	/// Night vision and the play button are mutually exclusive: one is always hidden while the
 	/// other shows.
@@ -137,6 +135,4 @@ public class UIPrepare : UIBase
 			this.uiGetter.ojTasks.SetActiveRecursively(this.isTaskEnable);
 		}
 	}
-
-	#endregion
 }

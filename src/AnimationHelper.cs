@@ -44,8 +44,8 @@ public class AnimationHelper {
             if(GameController.isLog)
                 Debug.Log("delay:"+sumDelay);
         }
-        int last1 = animQueue.Count-1;
-        sumDelay += animQueue[last1][animNameQueue[last1]].length;
+        int lastIndex = animQueue.Count-1;
+        sumDelay += animQueue[lastIndex][animNameQueue[lastIndex]].length;
 
         return sumDelay;
     }

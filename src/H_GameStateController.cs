@@ -444,10 +444,10 @@ public class H_GameStateController : MonoInstance<H_GameStateController>
                 {
                     Vector2 countRange = bonusCountRangeList[i];
 
-                    float now = Random.Range(countRange.x, countRange.y);
+                    float randomCount = Random.Range(countRange.x, countRange.y);
                     // The count is a random float in the range rounded to the nearest int, for
                     // example 3.6 gives 4.
-                    int count = Mathf.RoundToInt(now);
+                    int count = Mathf.RoundToInt(randomCount);
 
                     hint.setAddCount(count);
                     hint.setBonusType((BonusType)i);
@@ -493,7 +493,7 @@ public class H_GameStateController : MonoInstance<H_GameStateController>
                         case BonusType.AMMO:
                             // For ammo the range is read as a fraction: 0.3 gives 30%, clamped to
                             // 1..100.
-                            int percent = (int)(now * 100);
+                            int percent = (int)(randomCount * 100);
                             percent = Mathf.Clamp(percent, 1, 100);
                             hint.setAddPercent(percent);
                             remainTime = hint.playAnim(H_UIPlaying.instance.uiGetter.imgCollectProgress.transform.position);
